@@ -204,6 +204,7 @@ public class LoadingScreen : MonoBehaviour {
 		gameObject.SetActive(true);		
 		textLoading.transform.parent.gameObject.SetActive(true);		
 		textTapToStart.gameObject.SetActive(false);		
+		StartCoroutine(ShowForceDisconnect());
 	}
 	
 	/// <summary>

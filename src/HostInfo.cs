@@ -1,0 +1,8 @@
+namespace Common {
+
+	public class HostInfo {
+		public string serverIP;
+		public string serverName;
+		public int multiplayerVersionNumber;
+	}
+}

@@ -1,0 +1,3 @@
+public class MainMenuView {
+	public static bool firstTimeNoAds = false;
+}

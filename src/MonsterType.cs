@@ -1,0 +1,5 @@
+public enum MonsterType {
+	Walker,
+	Flyer,
+	Giant
+}

@@ -1,0 +1,5 @@
+namespace PelreRio.MultiplayerGameFramework.Google.Example {
+
+	public class MultiPlayerGC : GamePlayController {
+	}
+}

@@ -1,0 +1,8 @@
+public class PlayerType {
+
+	public enum CharacterType {
+		Fighter,
+		Archer,
+		Wizard
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public struct TouchGUI {
+	public Vector2 position;
+	public TouchPhase phase;
+}
