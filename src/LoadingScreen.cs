@@ -145,7 +145,7 @@ public class LoadingScreen : MonoBehaviour {
 		if(everyplayFacecamHeadsetMode > 0){
 			// Reads the facecam mode from prefs, where 0 turns recording off and the default of 1
 			// turns it on. Any value above 0 starts recording.
-			if(Everyplay.FaceCamIsAudioRecordingSupported() || Everyplay.FaceCamIsAudioRecordingSupported()){
+			if(Everyplay.FaceCamIsVideoRecordingSupported() || Everyplay.FaceCamIsAudioRecordingSupported()){
 				switch((Everyplay.FaceCamHeadsetMode)everyplayFacecamHeadsetMode){
 				case Everyplay.FaceCamHeadsetMode.Portrait:
 					Everyplay.FaceCamSetAudioOnly(false);

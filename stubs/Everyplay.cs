@@ -1,13 +1,17 @@
 // Stand-in for the Everyplay gameplay-recording SDK (not served by NuGet): each call records its
-// state in a field that a caller can read. There is no microphone here: audio recording support
-// answers false unless the host sets it.
+// state in a field that a caller can read. There is no camera or microphone here: video and audio
+// recording support answer false unless the host sets them.
 public class Everyplay {
 	public enum FaceCamHeadsetMode { Portrait = 1, MircophoneOnly = 2 }
 	public enum FaceCamPreviewOrigin { TopRight }
 
-	public static bool audioRecordingSupported, recording, faceCamSessionRunning, faceCamAudioOnly;
+	public static bool videoRecordingSupported, audioRecordingSupported, recording, faceCamSessionRunning, faceCamAudioOnly;
 	public static bool faceCamPreviewVisible, faceCamPreviewScaleRetina;
 	public static FaceCamPreviewOrigin faceCamPreviewOrigin;
+
+	public static bool FaceCamIsVideoRecordingSupported(){
+		return videoRecordingSupported;
+	}
 
 	public static bool FaceCamIsAudioRecordingSupported(){
 		return audioRecordingSupported;

@@ -185,9 +185,10 @@ public class LoadingScreenTests : EngineTest {
 
 	[Fact]
 	public void EveryplayRecordsForModesAboveZeroWithTheModesFacecam(){
-		void Record(int mode, bool audioSupported){
+		void Record(int mode, bool audioSupported, bool videoSupported = false){
 			Everyplay.recording = Everyplay.faceCamSessionRunning = Everyplay.faceCamAudioOnly = Everyplay.faceCamPreviewVisible = false;
 			Everyplay.audioRecordingSupported = audioSupported;
+			Everyplay.videoRecordingSupported = videoSupported;
 			PlayerPrefs.SetInt("EVERYPLAY_FACECAM", mode);
 			LoadingScreen.StartEveryplayRecording(null);
 		}
@@ -209,5 +210,7 @@ public class LoadingScreenTests : EngineTest {
 		Record(1, false);
 		Assert.True(Everyplay.recording);
 		Assert.False(Everyplay.faceCamSessionRunning);
+		Record(1, false, true);
+		Assert.True(Everyplay.recording && Everyplay.faceCamSessionRunning && Everyplay.faceCamPreviewVisible);
 	}
 }
