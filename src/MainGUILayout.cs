@@ -179,7 +179,7 @@ public class MainGUILayout : MonoBehaviour {
 			// Destroy takes effect at the end of the frame, after the values have been copied.
 			Destroy(tempGUIParent);
 		}else{
-			DebugMuffin.LogError("trying to set up the UI but it's been destroyed");
+			Debug.LogError("trying to set up the UI but it's been destroyed");
 		}
 		initialized = true;
 	}

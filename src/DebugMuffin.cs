@@ -1,8 +1,0 @@
-using UnityEngine;
-
-public static class DebugMuffin {
-
-	public static void LogError(string message){
-		Debug.LogError(message);
-	}
-}
